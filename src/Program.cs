@@ -9,7 +9,6 @@ namespace EsirAnalizer
         internal static void Main()
         {
             Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
             AppSettings.Initialize();
             DataBaseOperations.SetDatabasePath(AppSettings.DbConnectionString);
 
