@@ -19,7 +19,7 @@ namespace EsirAnalizer
 
 		private Button OkButton;
 
-		private Button CancelButton;
+		private Button CancelFormatButton;
 
 		private System.ComponentModel.IContainer components = null;
 
@@ -33,7 +33,7 @@ namespace EsirAnalizer
 			base.DialogResult = DialogResult.OK;
 		}
 
-		private void CancelButton_Click(object sender, EventArgs e)
+		private void CancelFormatButton_Click(object sender, EventArgs e)
 		{
 			base.DialogResult = DialogResult.Cancel;
 		}
@@ -55,7 +55,7 @@ namespace EsirAnalizer
 			this.TableFormatRadioButton = new System.Windows.Forms.RadioButton();
 			this.labelPickFormat = new System.Windows.Forms.Label();
 			this.OkButton = new System.Windows.Forms.Button();
-			this.CancelButton = new System.Windows.Forms.Button();
+			this.CancelFormatButton = new System.Windows.Forms.Button();
 			this.PrintFormatGroupBox.SuspendLayout();
 			base.SuspendLayout();
 			this.PrintFormatGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right;
@@ -105,23 +105,23 @@ namespace EsirAnalizer
 			this.OkButton.Text = "Izaberi";
 			this.OkButton.UseVisualStyleBackColor = true;
 			this.OkButton.Click += new System.EventHandler(OkButton_Click);
-			this.CancelButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-			this.CancelButton.Cursor = System.Windows.Forms.Cursors.Hand;
-			this.CancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.CancelButton.Location = new System.Drawing.Point(297, 238);
-			this.CancelButton.Name = "CancelButton";
-			this.CancelButton.Size = new System.Drawing.Size(75, 23);
-			this.CancelButton.TabIndex = 3;
-			this.CancelButton.Text = "Odustani";
-			this.CancelButton.UseVisualStyleBackColor = true;
-			this.CancelButton.Click += new System.EventHandler(CancelButton_Click);
+			this.CancelFormatButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
+			this.CancelFormatButton.Cursor = System.Windows.Forms.Cursors.Hand;
+			this.CancelFormatButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.CancelFormatButton.Location = new System.Drawing.Point(297, 238);
+			this.CancelFormatButton.Name = "CancelFormatButton";
+			this.CancelFormatButton.Size = new System.Drawing.Size(75, 23);
+			this.CancelFormatButton.TabIndex = 3;
+			this.CancelFormatButton.Text = "Odustani";
+			this.CancelFormatButton.UseVisualStyleBackColor = true;
+			this.CancelFormatButton.Click += new System.EventHandler(CancelFormatButton_Click);
 			base.AcceptButton = this.OkButton;
 			base.AutoScaleDimensions = new System.Drawing.SizeF(8f, 16f);
 			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.BackColor = System.Drawing.Color.AliceBlue;
-			base.CancelButton = this.CancelButton;
+			base.CancelButton = this.CancelFormatButton;
 			base.ClientSize = new System.Drawing.Size(464, 281);
-			base.Controls.Add(this.CancelButton);
+			base.Controls.Add(this.CancelFormatButton);
 			base.Controls.Add(this.OkButton);
 			base.Controls.Add(this.labelPickFormat);
 			base.Controls.Add(this.PrintFormatGroupBox);

@@ -66,7 +66,7 @@ namespace EsirAnalizer.Tests
         {
             using (PrintFormatDialog dialog = new PrintFormatDialog())
             {
-                Assert.Equal(DialogResult.Cancel, Answer(dialog, form => TestSupport.Click(form, "CancelButton")));
+                Assert.Equal(DialogResult.Cancel, Answer(dialog, form => TestSupport.Click(form, "CancelFormatButton")));
             }
             using (EscapableDialog dialog = new EscapableDialog())
             {
